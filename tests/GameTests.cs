@@ -99,6 +99,12 @@ public class GameTests
     }
 
     [Fact]
+    public void GameAfterMainMenuFromPauseRuns()
+    {
+        Assert.Matches("^Game snake 2,0 .*1$", Play("play", "p", "menu", "play", "1"));
+    }
+
+    [Fact]
     public void SoundMutesAndUnmutesSnakeAndBackgroundMusic()
     {
         Play("play");

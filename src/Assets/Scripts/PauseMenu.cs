@@ -38,6 +38,7 @@ public class PauseMenu : MonoBehaviour
     }
     public void LoadMenu()
     {
+        Resume();
         SceneManager.LoadScene("Menu");
     }
 
