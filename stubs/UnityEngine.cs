@@ -146,7 +146,7 @@ namespace UnityEngine
         internal static readonly Dictionary<string, Action> builders = new();
         internal static string next;
         static readonly HashSet<MonoBehaviour> started = new();
-        static HashSet<(Collider2D, BoxCollider2D)> touching = new();
+        static HashSet<(BoxCollider2D, BoxCollider2D)> touching = new();
 
         internal static IEnumerable<GameObject> Active() => scene.Where(o => o.active).ToList();
 
@@ -178,7 +178,7 @@ namespace UnityEngine
                              where a != b && (a.GetComponent<Rigidbody2D>() ?? b.GetComponent<Rigidbody2D>()) != null
                                  && a.bounds.min.x < b.bounds.max.x && b.bounds.min.x < a.bounds.max.x
                                  && a.bounds.min.y < b.bounds.max.y && b.bounds.min.y < a.bounds.max.y
-                             select ((Collider2D)a, b)).ToHashSet();
+                             select (a, b)).ToHashSet();
                 foreach (var (a, b) in pairs.Except(touching).ToList())
                     foreach (var script in a.gameObject.components.OfType<MonoBehaviour>())
                         Send(script, "OnTriggerEnter2D", b);
