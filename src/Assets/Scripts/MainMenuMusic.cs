@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class MainMenuMusic : MonoBehaviour
 {
-    AudioSource MainMenu;
+    AudioSource MenuMusic;
     public bool MenuEnabled = true;
 
     // Start is called before the first frame update
     void Start()
     {
-        MainMenu = GameObject.Find("AudioPlayer").GetComponent<AudioSource>();
+        MenuMusic = GameObject.Find("AudioPlayer").GetComponent<AudioSource>();
     }
 
     // Update is called once per frame
@@ -19,11 +19,11 @@ public class MainMenuMusic : MonoBehaviour
 
     public void MuteMenu(){
         if (MenuEnabled == true){
-            MainMenu.volume = 0;
+            MenuMusic.volume = 0;
             MenuEnabled = false;
         }
         else  {
-            MainMenu.volume = 1;
+            MenuMusic.volume = 1;
             MenuEnabled = true;
         }
     }
