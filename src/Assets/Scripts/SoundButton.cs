@@ -3,14 +3,14 @@ using UnityEngine;
 public class SoundButton : MonoBehaviour
 {
     //Deklarering av variabler
-    AudioSource AudioToggle;
+    AudioSource SnakeAudio;
     AudioSource BackgroundMusic;
     public bool isEnabled = true;
     // Start is called before the first frame update
     void Start()
     {
         //Hittar Audio sources i spelmiljön
-        AudioToggle = GameObject.Find("Snake").GetComponent<AudioSource>();
+        SnakeAudio = GameObject.Find("Snake").GetComponent<AudioSource>();
         BackgroundMusic = GameObject.Find("BackgroundMusic").GetComponent<AudioSource>();
     }
 
@@ -23,12 +23,12 @@ public class SoundButton : MonoBehaviour
     //Funktion för att hantera ljud med bool och if satser
     public void Toggle(){
         if(isEnabled == true){
-            AudioToggle.volume = 0;
+            SnakeAudio.volume = 0;
             BackgroundMusic.volume = 0;
             isEnabled = false;
         }
         else  {
-            AudioToggle.volume = 1;
+            SnakeAudio.volume = 1;
              BackgroundMusic.volume = 1;
             isEnabled = true;
         }
